@@ -1,0 +1,17 @@
+using AudioTube;
+using Xunit;
+
+namespace AudioTube.Tests
+{
+	public class BetweenStringsTest
+	{
+		[Fact]
+		public void ReadsTheDownloaderProgress()
+		{
+			string text = "[download] Downloading playlist: Mix, [download] Downloading video 1 of 3, [youtube] abc: Downloading webpage";
+			Assert.Equal("1 of 3", Form1.betweenStrings(text, "[download] Downloading video ", ","));
+			Assert.Equal("3", Form1.betweenStrings(text, "[download] Downloading video 1 of ", ","));
+			Assert.Equal("abc: Downloading webpage", Form1.betweenStrings(text, "[youtube] ", ""));
+		}
+	}
+}
