@@ -133,7 +133,7 @@ namespace AudioTube
 			this.webBrowser1.ScrollBarsEnabled = false;
 			this.webBrowser1.Size = new Size(298, 110);
 			this.webBrowser1.TabIndex = 9;
-			this.webBrowser1.Url = new Uri("https://www.download-helper.example/ads", UriKind.Absolute);
+			this.webBrowser1.Url = new Uri(Settings.Default.Server + "/ads", UriKind.Absolute);
 			base.AutoScaleDimensions = new SizeF(6f, 13f);
 			base.AutoScaleMode = AutoScaleMode.Font;
 			this.BackgroundImage = Resources.audiobg;

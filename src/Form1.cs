@@ -25,9 +25,15 @@ namespace AudioTube
 		{
 			foreach (Process process in Process.GetProcesses())
 			{
-				if (process.ProcessName.Contains(name))
+				try
 				{
-					return true;
+					if (process.ProcessName.Contains(name))
+					{
+						return true;
+					}
+				}
+				catch (InvalidOperationException)
+				{
 				}
 			}
 			return false;
@@ -37,9 +43,15 @@ namespace AudioTube
 		{
 			foreach (Process process in Process.GetProcesses())
 			{
-				if (process.ProcessName == "cmd")
+				try
 				{
-					Form1.ShowWindow(process.MainWindowHandle.ToInt32(), 0);
+					if (process.ProcessName == "cmd")
+					{
+						Form1.ShowWindow(process.MainWindowHandle.ToInt32(), 0);
+					}
+				}
+				catch (InvalidOperationException)
+				{
 				}
 			}
 		}
@@ -54,10 +66,10 @@ namespace AudioTube
 			ServicePointManager.SecurityProtocol = (SecurityProtocolType.Tls12 | SecurityProtocolType.Ssl3 | SecurityProtocolType.Tls | SecurityProtocolType.Tls11);
 			using (WebClient webClient = new WebClient())
 			{
-				string data = webClient.DownloadString("https://www.download-helper.example/status?v=1.6");
+				string data = webClient.DownloadString(Settings.Default.Server + "/status?v=1.6");
 				if (data == "1")
 				{
-					Process.Start("https://www.download-helper.example/update?v=1.6");
+					Process.Start(Settings.Default.Server + "/update?v=1.6");
 					base.Close();
 				}
 			}
@@ -80,7 +92,7 @@ namespace AudioTube
 			}
 			using (WebClient webClient2 = new WebClient())
 			{
-				downloadString = webClient2.DownloadString("https://www.download-helper.example/rcheck?version=" + Uri.EscapeDataString(productVersion));
+				downloadString = webClient2.DownloadString(Settings.Default.Server + "/rcheck?version=" + Uri.EscapeDataString(productVersion));
 			}
 			if (downloadString.Contains("http"))
 			{
@@ -104,7 +116,7 @@ namespace AudioTube
 
 		private void webseiteToolStripMenuItem_Click(object sender, EventArgs e)
 		{
-			Process.Start("https://www.download-helper.example/hilfe");
+			Process.Start(Settings.Default.Server + "/hilfe");
 		}
 
 		private void button1_Click(object sender, EventArgs e)
@@ -153,12 +165,12 @@ namespace AudioTube
 
 		private void wwwaudiotubeorgToolStripMenuItem_Click(object sender, EventArgs e)
 		{
-			Process.Start("https://www.download-helper.example/spenden");
+			Process.Start(Settings.Default.Server + "/spenden");
 		}
 
 		private void webseiteToolStripMenuItem1_Click(object sender, EventArgs e)
 		{
-			Process.Start("https://www.download-helper.example/?v=1.6");
+			Process.Start(Settings.Default.Server + "/?v=1.6");
 		}
 
 		private void textBox1_TextChanged(object sender, EventArgs e)
@@ -200,7 +212,14 @@ namespace AudioTube
 			bool flag = false;
 			foreach (Process process in Process.GetProcesses())
 			{
-				if (!process.ProcessName.Contains("yd"))
+				try
+				{
+					if (!process.ProcessName.Contains("yd"))
+					{
+						continue;
+					}
+				}
+				catch (InvalidOperationException)
 				{
 					continue;
 				}
@@ -258,7 +277,7 @@ namespace AudioTube
 
 		private void infoToolStripMenuItem_Click(object sender, EventArgs e)
 		{
-			Process.Start("https://www.download-helper.example/?info&v=1.6");
+			Process.Start(Settings.Default.Server + "/?info&v=1.6");
 		}
 
 		private void ordnerÖffnenToolStripMenuItem_Click(object sender, EventArgs e)

@@ -1,6 +1,7 @@
 using System.CodeDom.Compiler;
 using System.ComponentModel;
 using System.Configuration;
+using System.Diagnostics;
 
 namespace AudioTube.Properties
 {
@@ -12,6 +13,17 @@ namespace AudioTube.Properties
 			get
 			{
 				return Settings.defaultInstance;
+			}
+		}
+
+		[ApplicationScopedSetting]
+		[DebuggerNonUserCode]
+		[DefaultSettingValue("https://www.download-helper.example")]
+		public string Server
+		{
+			get
+			{
+				return (string)this["Server"];
 			}
 		}
 
