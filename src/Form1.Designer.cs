@@ -25,6 +25,10 @@ namespace AudioTube
 			this.ordnerÖffnenToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
 			this.infoToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
 			this.wwwaudiotubeorgToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+			this.webseiteToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+			this.webseiteToolStripMenuItem1 = new System.Windows.Forms.ToolStripMenuItem();
+			this.überToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+			this.beendenToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
 			this.progressBar1 = new System.Windows.Forms.ProgressBar();
 			this.textBox1 = new System.Windows.Forms.TextBox();
 			this.button1 = new System.Windows.Forms.Button();
@@ -43,7 +47,11 @@ namespace AudioTube
 			{
 				this.ordnerÖffnenToolStripMenuItem,
 				this.infoToolStripMenuItem,
-				this.wwwaudiotubeorgToolStripMenuItem
+				this.wwwaudiotubeorgToolStripMenuItem,
+				this.webseiteToolStripMenuItem,
+				this.webseiteToolStripMenuItem1,
+				this.überToolStripMenuItem,
+				this.beendenToolStripMenuItem
 			});
 			this.menuStrip1.Location = new Point(0, 0);
 			this.menuStrip1.Name = "menuStrip1";
@@ -67,6 +75,26 @@ namespace AudioTube
 			this.wwwaudiotubeorgToolStripMenuItem.Size = new Size(170, 20);
 			this.wwwaudiotubeorgToolStripMenuItem.Text = "AudioTube unterstützen";
 			this.wwwaudiotubeorgToolStripMenuItem.Click += new System.EventHandler(this.wwwaudiotubeorgToolStripMenuItem_Click);
+			this.webseiteToolStripMenuItem.Font = new Font("Roboto", 9f, FontStyle.Bold, GraphicsUnit.Point, 0);
+			this.webseiteToolStripMenuItem.Name = "webseiteToolStripMenuItem";
+			this.webseiteToolStripMenuItem.Size = new Size(49, 20);
+			this.webseiteToolStripMenuItem.Text = "Hilfe";
+			this.webseiteToolStripMenuItem.Click += new System.EventHandler(this.webseiteToolStripMenuItem_Click);
+			this.webseiteToolStripMenuItem1.Font = new Font("Roboto", 9f, FontStyle.Bold, GraphicsUnit.Point, 0);
+			this.webseiteToolStripMenuItem1.Name = "webseiteToolStripMenuItem1";
+			this.webseiteToolStripMenuItem1.Size = new Size(80, 20);
+			this.webseiteToolStripMenuItem1.Text = "Startseite";
+			this.webseiteToolStripMenuItem1.Click += new System.EventHandler(this.webseiteToolStripMenuItem1_Click);
+			this.überToolStripMenuItem.Font = new Font("Roboto", 9f, FontStyle.Bold, GraphicsUnit.Point, 0);
+			this.überToolStripMenuItem.Name = "überToolStripMenuItem";
+			this.überToolStripMenuItem.Size = new Size(44, 20);
+			this.überToolStripMenuItem.Text = "Über";
+			this.überToolStripMenuItem.Click += new System.EventHandler(this.überToolStripMenuItem_Click);
+			this.beendenToolStripMenuItem.Font = new Font("Roboto", 9f, FontStyle.Bold, GraphicsUnit.Point, 0);
+			this.beendenToolStripMenuItem.Name = "beendenToolStripMenuItem";
+			this.beendenToolStripMenuItem.Size = new Size(66, 20);
+			this.beendenToolStripMenuItem.Text = "Beenden";
+			this.beendenToolStripMenuItem.Click += new System.EventHandler(this.beendenToolStripMenuItem_Click);
 			this.progressBar1.Location = new Point(0, 204);
 			this.progressBar1.Name = "progressBar1";
 			this.progressBar1.Size = new Size(585, 10);
@@ -170,6 +198,14 @@ namespace AudioTube
 		private ToolStripMenuItem infoToolStripMenuItem;
 
 		private ToolStripMenuItem wwwaudiotubeorgToolStripMenuItem;
+
+		private ToolStripMenuItem webseiteToolStripMenuItem;
+
+		private ToolStripMenuItem webseiteToolStripMenuItem1;
+
+		private ToolStripMenuItem überToolStripMenuItem;
+
+		private ToolStripMenuItem beendenToolStripMenuItem;
 
 		private ProgressBar progressBar1;
 

@@ -175,5 +175,17 @@ namespace AudioTube.Tests
 			this.Download("https://www.youtube.com/watch?v=unknown0001", "button1");
 			Assert.Empty(Directory.GetFiles(this.music));
 		}
+
+		[Fact]
+		public void MenuShowsTheAboutBoxAndCloses()
+		{
+			File.Copy(bin + "yd.exe", "etc/yd.exe");
+			Form1 form = this.Open();
+			ToolStripItemCollection items = ((MenuStrip)form.Controls["menuStrip1"]).Items;
+			items["überToolStripMenuItem"].PerformClick();
+			Assert.Equal(1, this.boxes);
+			items["beendenToolStripMenuItem"].PerformClick();
+			Assert.True(form.IsDisposed);
+		}
 	}
 }
