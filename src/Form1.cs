@@ -200,7 +200,7 @@ namespace AudioTube
 		{
 			int num = text.IndexOf(start) + start.Length;
 			int num2 = text.IndexOf(end, num);
-			if (end == "")
+			if (end == "" || num2 < 0)
 			{
 				return text.Substring(num);
 			}
