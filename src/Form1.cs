@@ -21,6 +21,8 @@ namespace AudioTube
 
 		public static int playlist;
 
+		public static int prozess;
+
 		public static bool IsProcessOpen(string name)
 		{
 			foreach (Process process in Process.GetProcesses())
@@ -45,7 +47,7 @@ namespace AudioTube
 			{
 				try
 				{
-					if (process.ProcessName == "cmd")
+					if (process.ProcessName == "cmd" && process.Id == Form1.prozess)
 					{
 						Form1.ShowWindow(process.MainWindowHandle.ToInt32(), 0);
 					}
@@ -133,6 +135,7 @@ namespace AudioTube
 			process.StartInfo.UseShellExecute = false;
 			process.StartInfo.CreateNoWindow = true;
 			process.Start();
+			Form1.prozess = process.Id;
 			Form1.fensterausblenden();
 			this.button1.Enabled = false;
 			this.button2.Enabled = false;
@@ -299,6 +302,7 @@ namespace AudioTube
 			process.StartInfo.UseShellExecute = false;
 			process.StartInfo.CreateNoWindow = true;
 			process.Start();
+			Form1.prozess = process.Id;
 			Form1.fensterausblenden();
 			this.button1.Enabled = false;
 			this.button2.Enabled = false;

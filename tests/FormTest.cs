@@ -153,7 +153,10 @@ namespace AudioTube.Tests
 		public void DownloadsOneVideo(string button, string extension)
 		{
 			this.Video("video000001", 3);
+			File.Copy("/bin/sleep", "temp/cmd");
+			Process prompt = Process.Start(Path.GetFullPath("temp/cmd"), "60");
 			this.Download("https://youtu.be/video000001", button);
+			prompt.Kill();
 			string file = Path.Combine(this.music, "Artist - Song video000001" + extension);
 			Assert.Equal("Artist", FormTest.Run("ffprobe", "-v error -show_entries format_tags=artist -of default=nw=1:nk=1 \"" + file + "\""));
 		}
