@@ -217,7 +217,7 @@ namespace AudioTube
 			{
 				try
 				{
-					if (!process.ProcessName.Contains("yd"))
+					if (process.ProcessName != "yd")
 					{
 						continue;
 					}
