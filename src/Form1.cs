@@ -136,6 +136,7 @@ namespace AudioTube
 			process.StartInfo.CreateNoWindow = true;
 			process.Start();
 			Form1.prozess = process.Id;
+			process.Dispose();
 			Form1.fensterausblenden();
 			this.button1.Enabled = false;
 			this.button2.Enabled = false;
@@ -182,7 +183,10 @@ namespace AudioTube
 
 		private void textBox1_MouseClick(object sender, MouseEventArgs e)
 		{
-			this.textBox1.Text = "";
+			if (this.textBox1.Text == "YouTube Link (Video/Playlist)")
+			{
+				this.textBox1.Text = "";
+			}
 		}
 
 		private static List<string> TakeLastLines(string text, int count)
@@ -303,6 +307,7 @@ namespace AudioTube
 			process.StartInfo.CreateNoWindow = true;
 			process.Start();
 			Form1.prozess = process.Id;
+			process.Dispose();
 			Form1.fensterausblenden();
 			this.button1.Enabled = false;
 			this.button2.Enabled = false;
