@@ -49,7 +49,7 @@ namespace AudioTube
 				{
 					if (process.ProcessName == "cmd" && process.Id == Form1.prozess)
 					{
-						Form1.ShowWindow(process.MainWindowHandle.ToInt32(), 0);
+						Form1.ShowWindow(process.MainWindowHandle.ToInt32(), Form1.SW_HIDE);
 					}
 				}
 				catch (InvalidOperationException)
