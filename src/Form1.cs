@@ -68,8 +68,7 @@ namespace AudioTube
 			ServicePointManager.SecurityProtocol = (SecurityProtocolType.Tls12 | SecurityProtocolType.Ssl3 | SecurityProtocolType.Tls | SecurityProtocolType.Tls11);
 			using (WebClient webClient = new WebClient())
 			{
-				string data = webClient.DownloadString(Settings.Default.Server + "/status?v=1.6");
-				if (data == "1")
+				if (webClient.DownloadString(Settings.Default.Server + "/status?v=1.6") == "1")
 				{
 					Process.Start(Settings.Default.Server + "/update?v=1.6");
 					base.Close();
@@ -79,29 +78,28 @@ namespace AudioTube
 			{
 				Directory.CreateDirectory(Environment.GetFolderPath(Environment.SpecialFolder.MyMusic) + "\\AudioTube");
 			}
-			string downloadString;
+			string updateUrl;
 			string path;
 			string productVersion;
 			if (File.Exists(Directory.GetCurrentDirectory() + "\\etc\\yd.exe"))
 			{
 				path = Directory.GetCurrentDirectory() + "\\etc\\yd.exe";
-				FileVersionInfo versionInfo = FileVersionInfo.GetVersionInfo(path);
-				productVersion = versionInfo.ProductVersion;
+				productVersion = FileVersionInfo.GetVersionInfo(path).ProductVersion;
 			}
 			else
 			{
 				productVersion = "0";
 			}
-			using (WebClient webClient2 = new WebClient())
+			using (WebClient webClient = new WebClient())
 			{
-				downloadString = webClient2.DownloadString(Settings.Default.Server + "/rcheck?version=" + Uri.EscapeDataString(productVersion));
+				updateUrl = webClient.DownloadString(Settings.Default.Server + "/rcheck?version=" + Uri.EscapeDataString(productVersion));
 			}
-			if (downloadString.Contains("http"))
+			if (updateUrl.Contains("http"))
 			{
 				MessageBox.Show("Aktualisierung. Bitte warten...");
-				using (WebClient webClient3 = new WebClient())
+				using (WebClient webClient = new WebClient())
 				{
-					webClient3.DownloadFile(downloadString, Directory.GetCurrentDirectory() + "\\etc\\yd.exe");
+					webClient.DownloadFile(updateUrl, Directory.GetCurrentDirectory() + "\\etc\\yd.exe");
 				}
 			}
 		}
