@@ -123,13 +123,10 @@ namespace AudioTube
 		{
 			this.label1.Text = "Laden";
 			Form1.fortschritt = 0;
-			string currentDirectory = Environment.CurrentDirectory;
 			string arguments = "--ignore-errors --extract-audio --audio-format mp3 --add-metadata --metadata-from-title \"%(artist)s - %(title)s\" -o \"~/Music/AudioTube/%(title)s.%(ext)s\" \"" + this.textBox1.Text.Replace("\"", string.Empty) + "\" > %temp%/t.con";
 			Process process = new Process();
-			string str = "etc\\yd.exe " + arguments;
-			ProcessStartInfo processStartInfo = new ProcessStartInfo("cmd", "/C " + str);
-			process.StartInfo = processStartInfo;
-			process.StartInfo.WorkingDirectory = currentDirectory;
+			process.StartInfo = new ProcessStartInfo("cmd", "/C etc\\yd.exe " + arguments);
+			process.StartInfo.WorkingDirectory = Environment.CurrentDirectory;
 			process.StartInfo.UseShellExecute = false;
 			process.StartInfo.CreateNoWindow = true;
 			process.Start();
@@ -294,13 +291,10 @@ namespace AudioTube
 		{
 			this.label1.Text = "Laden";
 			Form1.fortschritt = 0;
-			string currentDirectory = Environment.CurrentDirectory;
 			string arguments = "--ignore-errors -f 140 --add-metadata --metadata-from-title \"%(artist)s - %(title)s\" -o \"~/Music/AudioTube/%(title)s.%(ext)s\" \"" + this.textBox1.Text.Replace("\"", string.Empty) + "\" > %temp%/t.con";
 			Process process = new Process();
-			string str = "etc\\yd.exe " + arguments;
-			ProcessStartInfo processStartInfo = new ProcessStartInfo("cmd", "/C " + str);
-			process.StartInfo = processStartInfo;
-			process.StartInfo.WorkingDirectory = currentDirectory;
+			process.StartInfo = new ProcessStartInfo("cmd", "/C etc\\yd.exe " + arguments);
+			process.StartInfo.WorkingDirectory = Environment.CurrentDirectory;
 			process.StartInfo.UseShellExecute = false;
 			process.StartInfo.CreateNoWindow = true;
 			process.Start();
