@@ -200,18 +200,18 @@ namespace AudioTube
 
 		public static string betweenStrings(string text, string start, string end)
 		{
-			int num = text.IndexOf(start) + start.Length;
-			int num2 = text.IndexOf(end, num);
-			if (end == "" || num2 < 0)
+			int startIndex = text.IndexOf(start) + start.Length;
+			int endIndex = text.IndexOf(end, startIndex);
+			if (end == "" || endIndex < 0)
 			{
-				return text.Substring(num);
+				return text.Substring(startIndex);
 			}
-			return text.Substring(num, num2 - num);
+			return text.Substring(startIndex, endIndex - startIndex);
 		}
 
 		private void timer1_Tick(object sender, EventArgs e)
 		{
-			bool flag = false;
+			bool running = false;
 			foreach (Process process in Process.GetProcesses())
 			{
 				try
@@ -225,53 +225,53 @@ namespace AudioTube
 				{
 					continue;
 				}
-				flag = true;
+				running = true;
 				FileStream fileStream = new FileStream(Environment.GetEnvironmentVariable("TEMP") + "\\t.con", FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
 				StreamReader streamReader = new StreamReader(fileStream);
-				string text = streamReader.ReadToEnd();
+				string output = streamReader.ReadToEnd();
 				fileStream.Close();
 				streamReader.Close();
-				string text2 = string.Join(", ", Form1.TakeLastLines(text, 5).ToArray());
-				if (Form1.playlist == 1 || text.Contains("[youtube:playlist]"))
+				string lastLines = string.Join(", ", Form1.TakeLastLines(output, 5));
+				if (Form1.playlist == 1 || output.Contains("[youtube:playlist]"))
 				{
 					Form1.playlist = 1;
-					if (text2.Contains("[download] Downloading video "))
+					if (lastLines.Contains("[download] Downloading video "))
 					{
-						this.label2.Text = "Video " + Form1.betweenStrings(text2, "[download] Downloading video ", ",").Replace("of", "/");
-						string text3 = Form1.betweenStrings(text2, "[download] Downloading video ", " of");
-						int num = Convert.ToInt32(text3);
-						int num2 = Convert.ToInt32(Form1.betweenStrings(text2, "[download] Downloading video " + text3 + " of ", ","));
-						int num3 = num * 100 / num2;
-						if (num3 == 100)
+						this.label2.Text = "Video " + Form1.betweenStrings(lastLines, "[download] Downloading video ", ",").Replace("of", "/");
+						string video = Form1.betweenStrings(lastLines, "[download] Downloading video ", " of");
+						int current = Convert.ToInt32(video);
+						int count = Convert.ToInt32(Form1.betweenStrings(lastLines, "[download] Downloading video " + video + " of ", ","));
+						int percent = current * 100 / count;
+						if (percent == 100)
 						{
-							num3 = 90;
+							percent = 90;
 						}
-						this.progressBar1.Value = num3;
+						this.progressBar1.Value = percent;
 					}
 				}
-				else if (text2.Contains("[download]"))
+				else if (lastLines.Contains("[download]"))
 				{
 					this.progressBar1.Value = 50;
 				}
-				else if (text2.Contains("[ffmpeg]"))
+				else if (lastLines.Contains("[ffmpeg]"))
 				{
 					this.progressBar1.Value = 90;
 				}
-				if (text2.Contains("[download]"))
+				if (lastLines.Contains("[download]"))
 				{
 					this.label1.Text = "Downloaden";
 				}
-				if (text2.Contains("[ffmpeg]"))
+				if (lastLines.Contains("[ffmpeg]"))
 				{
 					this.label1.Text = "Konvertieren";
 				}
-				if (text2.Contains("[youtube] "))
+				if (lastLines.Contains("[youtube] "))
 				{
-					this.textBox1.Text = Form1.betweenStrings(text2, "[youtube] ", ":");
-					this.pictureBox2.ImageLocation = "https://img.youtube.com/vi/" + Form1.betweenStrings(text2, "[youtube] ", ":") + "/hqdefault.jpg";
+					this.textBox1.Text = Form1.betweenStrings(lastLines, "[youtube] ", ":");
+					this.pictureBox2.ImageLocation = "https://img.youtube.com/vi/" + Form1.betweenStrings(lastLines, "[youtube] ", ":") + "/hqdefault.jpg";
 				}
 			}
-			if (!flag)
+			if (!running)
 			{
 				Form1.fortschritt = 100;
 			}
