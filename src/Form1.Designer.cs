@@ -25,8 +25,8 @@ namespace AudioTube
 			this.ordnerÖffnenToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
 			this.infoToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
 			this.wwwaudiotubeorgToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-			this.webseiteToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-			this.webseiteToolStripMenuItem1 = new System.Windows.Forms.ToolStripMenuItem();
+			this.hilfeToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+			this.startseiteToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
 			this.überToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
 			this.beendenToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
 			this.progressBar1 = new System.Windows.Forms.ProgressBar();
@@ -48,8 +48,8 @@ namespace AudioTube
 				this.ordnerÖffnenToolStripMenuItem,
 				this.infoToolStripMenuItem,
 				this.wwwaudiotubeorgToolStripMenuItem,
-				this.webseiteToolStripMenuItem,
-				this.webseiteToolStripMenuItem1,
+				this.hilfeToolStripMenuItem,
+				this.startseiteToolStripMenuItem,
 				this.überToolStripMenuItem,
 				this.beendenToolStripMenuItem
 			});
@@ -75,16 +75,16 @@ namespace AudioTube
 			this.wwwaudiotubeorgToolStripMenuItem.Size = new Size(170, 20);
 			this.wwwaudiotubeorgToolStripMenuItem.Text = "AudioTube unterstützen";
 			this.wwwaudiotubeorgToolStripMenuItem.Click += new System.EventHandler(this.wwwaudiotubeorgToolStripMenuItem_Click);
-			this.webseiteToolStripMenuItem.Font = new Font("Roboto", 9f, FontStyle.Bold, GraphicsUnit.Point, 0);
-			this.webseiteToolStripMenuItem.Name = "webseiteToolStripMenuItem";
-			this.webseiteToolStripMenuItem.Size = new Size(49, 20);
-			this.webseiteToolStripMenuItem.Text = "Hilfe";
-			this.webseiteToolStripMenuItem.Click += new System.EventHandler(this.webseiteToolStripMenuItem_Click);
-			this.webseiteToolStripMenuItem1.Font = new Font("Roboto", 9f, FontStyle.Bold, GraphicsUnit.Point, 0);
-			this.webseiteToolStripMenuItem1.Name = "webseiteToolStripMenuItem1";
-			this.webseiteToolStripMenuItem1.Size = new Size(80, 20);
-			this.webseiteToolStripMenuItem1.Text = "Startseite";
-			this.webseiteToolStripMenuItem1.Click += new System.EventHandler(this.webseiteToolStripMenuItem1_Click);
+			this.hilfeToolStripMenuItem.Font = new Font("Roboto", 9f, FontStyle.Bold, GraphicsUnit.Point, 0);
+			this.hilfeToolStripMenuItem.Name = "hilfeToolStripMenuItem";
+			this.hilfeToolStripMenuItem.Size = new Size(49, 20);
+			this.hilfeToolStripMenuItem.Text = "Hilfe";
+			this.hilfeToolStripMenuItem.Click += new System.EventHandler(this.hilfeToolStripMenuItem_Click);
+			this.startseiteToolStripMenuItem.Font = new Font("Roboto", 9f, FontStyle.Bold, GraphicsUnit.Point, 0);
+			this.startseiteToolStripMenuItem.Name = "startseiteToolStripMenuItem";
+			this.startseiteToolStripMenuItem.Size = new Size(80, 20);
+			this.startseiteToolStripMenuItem.Text = "Startseite";
+			this.startseiteToolStripMenuItem.Click += new System.EventHandler(this.startseiteToolStripMenuItem_Click);
 			this.überToolStripMenuItem.Font = new Font("Roboto", 9f, FontStyle.Bold, GraphicsUnit.Point, 0);
 			this.überToolStripMenuItem.Name = "überToolStripMenuItem";
 			this.überToolStripMenuItem.Size = new Size(44, 20);
@@ -199,9 +199,9 @@ namespace AudioTube
 
 		private ToolStripMenuItem wwwaudiotubeorgToolStripMenuItem;
 
-		private ToolStripMenuItem webseiteToolStripMenuItem;
+		private ToolStripMenuItem hilfeToolStripMenuItem;
 
-		private ToolStripMenuItem webseiteToolStripMenuItem1;
+		private ToolStripMenuItem startseiteToolStripMenuItem;
 
 		private ToolStripMenuItem überToolStripMenuItem;
 

@@ -114,7 +114,7 @@ namespace AudioTube
 			base.Close();
 		}
 
-		private void webseiteToolStripMenuItem_Click(object sender, EventArgs e)
+		private void hilfeToolStripMenuItem_Click(object sender, EventArgs e)
 		{
 			Process.Start(Settings.Default.Server + "/hilfe");
 		}
@@ -167,7 +167,7 @@ namespace AudioTube
 			Process.Start(Settings.Default.Server + "/spenden");
 		}
 
-		private void webseiteToolStripMenuItem1_Click(object sender, EventArgs e)
+		private void startseiteToolStripMenuItem_Click(object sender, EventArgs e)
 		{
 			Process.Start(Settings.Default.Server + "/?v=1.6");
 		}
